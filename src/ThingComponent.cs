@@ -125,7 +125,7 @@ public class ThingComponent : MonoBehaviour
 		else
 			speed = m_GameManager.Speed; // vitesse suivante
 
-		transform.Translate(-directionVector.normalized * Time.deltaTime * speed); // mouvement
+		transform.Translate(directionVector.normalized * Time.deltaTime * speed); // mouvement
 
 
 		// Re-reading the lookahead each frame lets a junction flipped mid-flight take effect
