@@ -94,6 +94,45 @@ public static class Program
 		Point(map, "41", -120, -140, "bulle_abc", null, null);
 		Point(map, "42", 120, -140, "bulle_clock", null, null);
 		Point(map, "43", 360, -140, "bulle_coeur", null, null);
+
+		InvDatabase database = Child(root, "Database", 0, 0).AddComponent<InvDatabase>();
+		database.items.Add(Item("Sword", InvBaseItem.Slot.Weapon));
+		database.items.Add(Item("Axe", InvBaseItem.Slot.Weapon));
+		database.items.Add(Item("Shield", InvBaseItem.Slot.Shield));
+		GameObject character = Child(root, "Character", 520, 100);
+		InvEquipment equipment = character.AddComponent<InvEquipment>();
+		Child(character, "WeaponPoint", -40, 0).AddComponent<InvAttachmentPoint>().slot = InvBaseItem.Slot.Weapon;
+		Child(character, "ShieldPoint", 40, 0).AddComponent<InvAttachmentPoint>().slot = InvBaseItem.Slot.Shield;
+		character.AddComponent<EquipItems>().itemIDs = new int[] { 0, 2, 9 };
+		Child(root, "EquipButton", 520, 200).AddComponent<EquipRandomItem>().equipment = equipment;
+		UIEquipmentSlot weaponSlot = Slot<UIEquipmentSlot>(root, "WeaponSlot", 450, -60);
+		weaponSlot.equipment = equipment;
+		weaponSlot.slot = InvBaseItem.Slot.Weapon;
+		UIEquipmentSlot shieldSlot = Slot<UIEquipmentSlot>(root, "ShieldSlot", 590, -60);
+		shieldSlot.equipment = equipment;
+		shieldSlot.slot = InvBaseItem.Slot.Shield;
+		UIItemStorage storage = Child(root, "Storage", 520, -120).AddComponent<UIItemStorage>();
+		Slot<UIStorageSlot>(root, "StorageSlot0", 450, -120).storage = storage;
+		UIStorageSlot storageSlot = Slot<UIStorageSlot>(root, "StorageSlot1", 590, -120);
+		storageSlot.storage = storage;
+		storageSlot.slot = 1;
+	}
+
+	// An item of the database, its attachment a blank sprite kept as an asset.
+	static InvBaseItem Item (string name, InvBaseItem.Slot slot)
+	{
+		GameObject attachment = new GameObject(name);
+		attachment.AddComponent<UISprite>();
+		Resources.Register("Items/" + name, attachment);
+		return new InvBaseItem { name = name, slot = slot, attachment = attachment };
+	}
+
+	static T Slot<T> (GameObject parent, string name, float x, float y) where T : UIItemSlot, new()
+	{
+		UILabel label = Label(parent, name, x, y, "");
+		T slot = label.gameObject.AddComponent<T>();
+		slot.label = label;
+		return slot;
 	}
 
 	static GameObject Child (GameObject parent, string name, float x, float y)
