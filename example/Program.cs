@@ -80,6 +80,7 @@ public static class Program
 		Child(root, "GameManager", 0, 0).AddComponent<GameManager>();
 		Label(root, "EndGame", -300, 900, "Score : ").gameObject.AddComponent<EndGame>();
 		Child(root, "Quit", 500, 300).AddComponent<ActionButton>();
+		Sprite(root, "PressPlay", 0, -250, "press_play").gameObject.AddComponent<clignote>();
 
 		GameObject map = Child(root, "Map", 0, 0);
 		map.AddComponent<MapSpecs>();

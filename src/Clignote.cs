@@ -15,6 +15,9 @@ public class clignote : MonoBehaviour {
 
     void Update()
     {
-        
+        // The alpha falls to 0 and rises back to 1, turning at each end.
+        m_sprite.alpha += m_mount ? Time.deltaTime : -Time.deltaTime;
+        if (m_sprite.alpha <= 0f) m_mount = true;
+        if (m_sprite.alpha >= 1f) m_mount = false;
     }
 }

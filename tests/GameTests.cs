@@ -119,6 +119,16 @@ public class GameTests
 	}
 
 	[Fact]
+	public void ClignoteFadesOutAndBackIn ()
+	{
+		UISprite sprite = GameObject.Find("PressPlay").GetComponent<UISprite>();
+		Step(60);
+		Assert.InRange(sprite.alpha, 0f, 0.05f);
+		Step(60);
+		Assert.InRange(sprite.alpha, 0.95f, 1f);
+	}
+
+	[Fact]
 	public void QuitButtonEndsTheProgram ()
 	{
 		GameObject.Find("Quit").SendMessage("OnQuitButton");
