@@ -71,12 +71,7 @@ public class InvEquipment : MonoBehaviour
 {
 	Dictionary<InvBaseItem.Slot, InvGameItem> mItems = new Dictionary<InvBaseItem.Slot, InvGameItem>();
 
-	public InvGameItem GetItem (InvBaseItem.Slot slot)
-	{
-		InvGameItem item;
-		mItems.TryGetValue(slot, out item);
-		return item;
-	}
+	public InvGameItem GetItem (InvBaseItem.Slot slot) { return mItems.GetValueOrDefault(slot); }
 
 	public InvGameItem Equip (InvGameItem item) { return Replace(item.baseItem.slot, item); }
 
@@ -97,12 +92,7 @@ public class UIItemStorage : MonoBehaviour
 {
 	Dictionary<int, InvGameItem> mItems = new Dictionary<int, InvGameItem>();
 
-	public InvGameItem GetItem (int slot)
-	{
-		InvGameItem item;
-		mItems.TryGetValue(slot, out item);
-		return item;
-	}
+	public InvGameItem GetItem (int slot) { return mItems.GetValueOrDefault(slot); }
 
 	// Stores the item and hands back the one the place held.
 	public InvGameItem Replace (int slot, InvGameItem item)

@@ -66,12 +66,7 @@ namespace UnityEngine
 		}
 
 		// 0 when unset.
-		public static int GetInt (string key)
-		{
-			int value;
-			Values.TryGetValue(key, out value);
-			return value;
-		}
+		public static int GetInt (string key) { return Values.GetValueOrDefault(key); }
 
 		public static void SetInt (string key, int value)
 		{
@@ -86,12 +81,7 @@ namespace UnityEngine
 	{
 		static Dictionary<string, Object> s_assets = new Dictionary<string, Object>();
 
-		public static Object Load (string path)
-		{
-			Object asset;
-			s_assets.TryGetValue(path, out asset);
-			return asset;
-		}
+		public static Object Load (string path) { return s_assets.GetValueOrDefault(path); }
 
 		// Host only, not Unity's API: takes the object out of the scene and keeps it as the asset at that path.
 		public static void Register (string path, GameObject asset)
