@@ -58,6 +58,7 @@ public class GameManager : MonoBehaviour {
 		m_playing = true;
 		m_lifeNumber = 3;
 		m_lesPoints = 0;
+		m_speed = 0.5f;
 		GameObject.Find("EndGame").transform.localPosition = new Vector3(-300, 900, 1);
 	}
 	
