@@ -3,9 +3,6 @@ using UnityEngine;
 public class clignote : MonoBehaviour {
     private UISprite m_sprite;
     private bool m_mount;
-    public clignote()
-    {
-    }
 
     void Awake()
     {
