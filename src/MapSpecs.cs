@@ -67,7 +67,7 @@ public class MapSpecs : MonoBehaviour {
 			m_obj = Instantiate(Resources.Load("Prefab/Thing")) as GameObject;
 			m_obj.transform.parent = gameObject.transform;
 			// Resets scale after parenting so the prefab keeps unit scale under the map.
-			m_obj.transform.localScale = new Vector3(1, 1, 1);
+			m_obj.transform.localScale = Vector3.one;
 		 }
 	}
 }

@@ -19,7 +19,7 @@ public class PointData: MonoBehaviour {
 	void Awake()
 	{
 		m_coord = transform.localPosition;
-		m_map = transform.transform.parent.gameObject.GetComponent<MapSpecs>();
+		m_map = transform.parent.gameObject.GetComponent<MapSpecs>();
 	}
 
 	// Use this for initialization
