@@ -68,10 +68,10 @@ public class GameManager : MonoBehaviour {
 		set{ m_lifeNumber = value; }
 	}
 	
-	public void SetHighScore(int l_str)
+	public void SetHighScore(int p_score)
 	{
-		HighScore.text = l_str.ToString();
-		m_lesMeilleursPoints = l_str;
+		HighScore.text = p_score.ToString();
+		m_lesMeilleursPoints = p_score;
 	}
 	
 	public int LesPoints
