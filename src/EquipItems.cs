@@ -20,7 +20,7 @@ public class EquipItems : MonoBehaviour
 				equipment = gameObject.AddComponent<InvEquipment>();
 
 			// Integer Random.Range excludes its maximum, so quality ranges 0 to 11.
-			int itemCount = 12;
+			int qualityLevels = 12;
 
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{
@@ -30,7 +30,7 @@ public class EquipItems : MonoBehaviour
 				if (baseItem != null)
 				{
 					InvGameItem item = new InvGameItem(itemID, baseItem);
-					item.quality = (InvGameItem.Quality)Random.Range(0, itemCount);
+					item.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 					item.itemLevel = NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel);
 					equipment.Equip(item);
 				}

@@ -18,12 +18,12 @@ public class EquipRandomItem : MonoBehaviour
 		if (items.Count == 0) return;
 
 		// The upper bound is excluded, giving qualities 0 through 11.
-		int itemCount = 12;
+		int qualityLevels = 12;
 		int i = Random.Range(0, items.Count);
 		InvBaseItem baseItem = items[i];
 		// The index within that list is passed as the item ID.
 		InvGameItem item = new InvGameItem(i, baseItem);
-		item.quality = (InvGameItem.Quality)Random.Range(0, itemCount);
+		item.quality = (InvGameItem.Quality)Random.Range(0, qualityLevels);
 		item.itemLevel = NGUITools.RandomRange(baseItem.minItemLevel, baseItem.maxItemLevel);
 		equipment.Equip(item);
 	}
